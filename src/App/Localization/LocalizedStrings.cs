@@ -1,0 +1,60 @@
+namespace App.Localization {
+    using System.Globalization;
+    using System.Resources;
+    using System.Drawing;
+    using System.Windows.Forms;
+    using System.ComponentModel;
+    using System.CodeDom.Compiler;
+    using System.Reflection;
+    using System.Configuration;
+    using System.Security.Policy;
+    using CamBam.CAD;
+    using CamBam.UI;
+
+    [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    internal sealed class LocalizedStrings {
+        private static global::System.Resources.ResourceManager z;
+        private static CultureInfo aa;
+
+        internal LocalizedStrings() { }
+
+        static LocalizedStrings() {
+            Polygon.EmbeddedResourceLoader.InitializeResolver();
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(z, null)) {
+                    global::System.Resources.ResourceManager resourceManager = new global::System.Resources.ResourceManager(
+                        "App.Localization.LocalizedStrings",
+                        typeof(LocalizedStrings).Assembly
+                    );
+                    z = resourceManager;
+                }
+                return z;
+            }
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        internal static CultureInfo Culture {
+            get { return aa; }
+            set { aa = value; }
+        }
+
+        internal static Control.ControlCollection GetControls(Control control, int tokenA, int tokenB) { return control.Controls; }
+        internal static Point GetMouseLocation(MouseEventArgs e, int tokenA, int tokenB) { return e.Location; }
+        internal static void SetPolylineClosed(Polyline poly, bool closed, int tokenA, int tokenB) { poly.Closed = closed; }
+        internal static CBFileTreeView GetFileTree(CamBamUI ui, int tokenA, int tokenB) { return ui.CADFileTree; }
+        internal static CADFile GetCadFile(CBFileTreeView tree, int tokenA, int tokenB) { return tree.CADFile; }
+        internal static double ToDouble(decimal value, int tokenA, int tokenB) { return (double)value; }
+        internal static Assembly LoadAssembly(byte[] rawAssembly, byte[] rawSymbolStore, Evidence securityEvidence, int tokenA, int tokenB)
+        { return Assembly.Load(rawAssembly, rawSymbolStore, securityEvidence); }
+        internal static string GetConfigValue(KeyValueConfigurationElement kvp, int tokenA, int tokenB) { return kvp.Value; }
+        internal static string FormatString(string format, object[] values, int tokenA, int tokenB) { return string.Format(format, values); }
+        internal static bool TryParseInt(string s, ref int val, int tokenA, int tokenB) { return int.TryParse(s, out val); }
+        internal static string Concat(string namespaceName, string resourceName, int tokenA, int tokenB) { return namespaceName + resourceName; }
+        internal static void SetControlSize(Control control, Size size, int tokenA, int tokenB) { control.Size = size; }
+        internal static int GetLength(string s, int tokenA, int tokenB) { return s.Length; }
+    }
+}
