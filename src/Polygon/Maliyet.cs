@@ -108,7 +108,7 @@ namespace Polygon
         /// chosen direction, that those parts cover. It returns 0 when nothing besides Polygons[0]
         /// exists.
         /// </summary>
-        private double verimhesapla()
+        internal double verimhesapla()
         {
             if (Polygons.Count > 1)
             {
@@ -449,7 +449,7 @@ namespace Polygon
             // Divides by 100², or 10000, to return to sheet units.
             return (m / Convert.ToSingle(Math.Pow(scale, 2)));
         }
-        private List<PointF> polyRotate(List<PointF> Poly, double ang)
+        internal List<PointF> polyRotate(List<PointF> Poly, double ang)
         {
             float bayrakx = -1, bayraky = -1;
             double al_x = X_Eksenmax, al_y = Y_Eksenmax, sol_x = X_Eksenmin, sol_y = Y_Eksenmin;

@@ -9,6 +9,9 @@ using System.IO;
 using System.Diagnostics;
 using System.Reflection;
 using App.Localization;
+using CamBam.Geom;
+using CamBam.UI;
+using System.Drawing;
 
 namespace Polygon
 {
@@ -93,10 +96,10 @@ namespace Polygon
                 // NumericUpDown. A value outside its range (3 to 360) makes Value throw, and the
                 // catch block below then replaces every field with the hard-coded fallbacks, not
                 // just this one.
-                sidesNumericUpDown.Value = (decimal)Get(config, nameof(Polygon.PluginProperties.Sides), typeof(decimal), 5m);
-                snapAngleNumericUpDown.Value = (decimal)Get(config, nameof(Polygon.PluginProperties.SnapAngle), typeof(decimal), 10m);
-                snapToAngleCheckbox.Checked = (bool)Get(config, nameof(Polygon.PluginProperties.SnapToAngle), typeof(bool), false);
-                snapToGridCheckbox.Checked = (bool)Get(config, nameof(Polygon.PluginProperties.SnapToGrid), typeof(bool), true);
+                sidesNumericUpDown.Value = (decimal)Get(config, nameof(PluginProperties.Sides), typeof(decimal), 5m);
+                snapAngleNumericUpDown.Value = (decimal)Get(config, nameof(PluginProperties.SnapAngle), typeof(decimal), 10m);
+                snapToAngleCheckbox.Checked = (bool)Get(config, nameof(PluginProperties.SnapToAngle), typeof(bool), false);
+                snapToGridCheckbox.Checked = (bool)Get(config, nameof(PluginProperties.SnapToGrid), typeof(bool), true);
 
                 // SetProperties is called only after all four controls have loaded. It copies from
                 // the controls, so any control still unset would be saved as its designer default.
@@ -328,6 +331,26 @@ namespace Polygon
                     }
                 }
             }
+        }
+
+        internal static char GetKeyChar(KeyPressEventArgs e, int key1, int key2)
+        {
+            return e.KeyChar;
+        }
+
+        internal static PointF ToPointF(Point point, int key1, int key2)
+        {
+            return point;
+        }
+
+        internal static CamBamUI GetMainUI(int key1, int key2)
+        {
+            return CamBamUI.MainUI;
+        }
+
+        internal static void AddPoint(Point3FArray points, Point3F point, int key1, int key2)
+        {
+            points.Add(point);
         }
     }
 }

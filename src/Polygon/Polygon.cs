@@ -3,8 +3,6 @@ using CamBam;
 using CamBam.CAD;
 using CamBam.Geom;
 using CamBam.UI;
-using CamBam.Values;
-using CamBam.Util;
 using System;
 using System.IO;
 using System.Linq;

@@ -42,6 +42,14 @@ namespace App.Localization {
             set { aa = value; }
         }
 
+        internal static string PolygonMenuText() { return ResourceManager.GetString("PolygonMenuText", Culture); }
+        internal static string SettingsMenuText() { return ResourceManager.GetString("SettingsMenuText", Culture); }
+        internal static string SettingsButtonText() { return ResourceManager.GetString("SettingsButtonText", Culture); }
+        internal static string PolygonToolTip() { return ResourceManager.GetString("PolygonToolTip", Culture); }
+        internal static string GetCaption() { return ResourceManager.GetString("Caption", Culture); }
+        internal static Image PolygonImage() { return (Image)PolygonEditMode.GetResourceObject(ResourceManager, "PolygonImage", Culture, 52, 61); }
+        internal static Image SettingsImage() { return (Image)PolygonEditMode.GetResourceObject(ResourceManager, "SettingsImage", Culture, 73, 88); }
+
         internal static Control.ControlCollection GetControls(Control control, int tokenA, int tokenB) { return control.Controls; }
         internal static Point GetMouseLocation(MouseEventArgs e, int tokenA, int tokenB) { return e.Location; }
         internal static void SetPolylineClosed(Polyline poly, bool closed, int tokenA, int tokenB) { poly.Closed = closed; }
