@@ -23,10 +23,9 @@ namespace Polygon
             var U = initfcm(cluster_n, data_n);
             var center = new double[cluster_n, data[0].Length];
             //
-            System.Threading.Tasks.Parallel.For(0, max_iter, new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = 4 }, i =>
+            // Each iteration needs the previous one's U, so they run one after the other.
+            for (int i = 0; i < max_iter; i++)
   {
-      // The iterations run in parallel yet all share U, center_v, obj_fcn_v and tmp, so each
-      // iteration's result depends on how the threads interleave.
       stepfcm(data, U, cluster_n, expo);
       obj_fcn[i] = obj_fcn_v;
       for (int x1 = 0; x1 < cluster_n; x1++)
@@ -39,7 +38,7 @@ namespace Polygon
       // tmp is the membership matrix from the last stepfcm call, which becomes the input of the
       // next iteration.
       U = tmp;
-  });
+  }
             //
             U_v = new double[cluster_n, data_n]; for (int i = 0; i < cluster_n; i++) { for (int d = 0; d < data_n; d++) { U_v[i, d] = U[i, d]; } }
         }

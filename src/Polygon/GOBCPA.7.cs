@@ -46,18 +46,16 @@ namespace Polygon
             mi = new double[PS, D]; ma = new double[PS, D]; popu = new double[PS, D];
 
             //
-            System.Threading.Tasks.Parallel.For(0, PS, i =>
+            // System.Random is not thread-safe, so the draws are made one after the other.
+            for (int i = 0; i < PS; i++)
            {
                for (int j = 0; j < D; j++)
                {
                    mi[i, j] = rang[j][0];
                    ma[i, j] = rang[j][1];
-                   // rnd is shared by the parallel threads and System.Random is not thread-safe,
-                   // so these draws happen concurrently on a single instance.
                    popu[i, j] = Math.Round(((rnd.NextDouble() * (rang[j][1] - rang[j][0])) + rang[j][0]), resolution);
                }
            }
-            );
             //
             this.performance = new double[epoch, D + 1];
             //
@@ -125,19 +123,16 @@ namespace Polygon
                     List<byte> below = find(m, pk[r]);
                     if (below.Count == 0)
                     {
-                        // This removes the rank at r and then appends the entry that has just
-                        // moved into r, so that cluster is duplicated rather than moved to the
-                        // end.
-                        pk.RemoveAt(r); pk.Add((int)pk[r]);
+                        // The empty cluster moves to the end of the ranking.
+                        int bos = pk[r]; pk.RemoveAt(r); pk.Add(bos);
                     }
                 }
                 //
                 z = new double[U.GetLength(1)]; m = new byte[U.GetLength(1)];
                 max_dizi(U, out z, out m);
                 List<float> cumle1 = new List<float>();
-                // This uses only the first PS memberships, which belong to the oldest rows of data
-                // rather than the current population.
-                for (int r = 0; r < PS; r++) { cumle1.Add((int)m[r]); }
+                // The current population is the last PS rows appended to data.
+                for (int r = 0; r < PS; r++) { cumle1.Add((int)m[data.Count - PS + r]); }
                 //
                 List<double[]> XX = new List<double[]>();
 
@@ -192,24 +187,18 @@ namespace Polygon
                             }
                         }
                     }
-                    byte inn1 = 0;
-                    // objGrup holds one spread value per member, but the loop below reads it by
-                    // dimension, so it needs at least D entries.
-                    double[] objGrup = new double[z12 + 1];
-                    for (int j = 0; j < PS; j++)
+                    byte inn1 = z12;
+                    // objGrup holds one spread per dimension, taken across the members' values in
+                    // that dimension.
+                    double[] objGrup = new double[D];
+                    for (int j2 = 0; j2 < D; j2++)
                     {
-                        if (pAAA[j] == 1)
+                        List<double> vNewMat = new List<double>();
+                        for (int j = 0; j < PS; j++)
                         {
-                            double[] vNewMat = new double[D];
-                            for (int j2 = 0; j2 < D; j2++)
-                            {
-                                vNewMat[j2] = (double)popu[j, j2];
-                            }
-                            // standart takes the spread across the D coordinates of one member,
-                            // not across the members.
-                            objGrup[(int)inn1] = standart(vNewMat);
-                            inn1++;
+                            if (pAAA[j] == 1) vNewMat.Add((double)popu[j, j2]);
                         }
+                        objGrup[j2] = standart(vNewMat.ToArray());
                     }
                     if (inn1 == 0)
                     {
@@ -229,7 +218,7 @@ namespace Polygon
                         // shrinks as 1/(round+1), so round 0 uses the full scale and round 4 one
                         // fifth.
                         double[] XYZ = new double[D];
-                        for (int jS = 0; jS < D; jS++) { XYZ[jS] = (1 / ((double)i + 1)) * objGrup[jS] * (rnd.NextDouble() - 0.5 + center[pk[r], jS]); }
+                        for (int jS = 0; jS < D; jS++) { XYZ[jS] = center[pk[r], jS] + (1 / ((double)i + 1)) * objGrup[jS] * (rnd.NextDouble() - 0.5); }
                         XX.Add(XYZ);
                     }
                 }
@@ -252,11 +241,10 @@ namespace Polygon
                 }
                 //
                 popu_yedek = new List<double[]>();
-                // Index 1 and index 2 of the ranking are carried over; the top-ranked entry p[0]
-                // is not.
-                double[] sResult = new double[D]; for (int i1 = 0; i1 < D; i1++) { sResult[i1] =Math.Round(popu[p[1], i1],resolution); }
+                // The best two of the ranking, p[0] and p[1], are carried over.
+                double[] sResult = new double[D]; for (int i1 = 0; i1 < D; i1++) { sResult[i1] =Math.Round(popu[p[0], i1],resolution); }
                 popu_yedek.Add(sResult);
-                sResult = new double[D]; for (int i1 = 0; i1 < D; i1++) { sResult[i1] = popu[p[2], i1]; }
+                sResult = new double[D]; for (int i1 = 0; i1 < D; i1++) { sResult[i1] = popu[p[1], i1]; }
                 popu_yedek.Add(sResult);
                 //
                 for (int i1 = 0; i1 < size_kum; i1++) { sResult = new double[D]; for (int j = 0; j < D; j++) { sResult[j] = center[pk[i1], j]; } popu_yedek.Add(sResult); }
@@ -286,7 +274,8 @@ namespace Polygon
                         }
                 );
 
-                System.Threading.Tasks.Parallel.For(0, PS, new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = 16 }, j =>
+                // Redrawn serially, because System.Random is not thread-safe.
+                for (int j = 0; j < PS; j++)
                 {
                     for (int i2 = 0; i2 < D; i2++)
                     {
@@ -302,24 +291,23 @@ namespace Polygon
                         }
                     }
                 }
-                );
                 //
                 evali = Calc_func_values(popu);
                 sort_dizi(evali, out z, out p);
                 for (int i2 = 0; i2 < D; i2++)
                 {
-                    // Each round records the ranking's index-1 entry and its cost.
-                    performance[i, i2] = popu[p[1], i2];
+                    // Each round records the best entry and its cost.
+                    performance[i, i2] = popu[p[0], i2];
                 }
-                performance[i, D] = evali[p[1]];
+                performance[i, D] = evali[p[0]];
                 // Casting to byte wraps round numbers above 255.
-                if (Math.Abs(target - evali[p[1]]) < limit) { broken_epoch = (byte)i; break; }
+                if (Math.Abs(target - evali[p[0]]) < limit) { broken_epoch = (byte)i; break; }
             }
             for (int i = 0; i < D; i++)
             {
-                c[i] = popu[p[1], i];
+                c[i] = popu[p[0], i];
             }
-            c[D] = evali[p[1]];
+            c[D] = evali[p[0]];
             return c;
         }        
     }

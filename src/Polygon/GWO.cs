@@ -78,15 +78,14 @@ namespace Polygon
         private void initial()
         {
             Positions = new double[PS,D];
-            // Each worker writes a separate row, but all share one Random instance, which is not
-            // thread-safe; concurrent NextDouble calls can corrupt its state.
-            Parallel.For(0, PS, new ParallelOptions { MaxDegreeOfParallelism = PS > 1 ? PS - 1 : 1 }, jj =>
+            // The rows are drawn one after the other, because System.Random is not thread-safe.
+            for (int jj = 0; jj < PS; jj++)
             {
                 for (int j = 0; j < D; j++)
                 {
                     Positions[jj, j] = Math.Round((rnd.NextDouble() * (rang[j][1] - rang[j][0]) + rang[j][0]), resolution);                    
                 }
-            });
+            }
         }
         public double[] SOLVER()
         {

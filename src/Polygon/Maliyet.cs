@@ -27,8 +27,8 @@ namespace Polygon
         private int Y_Eksenmax;
         private List<PointF> TempPolygon;
         private List<List<PointF>> Polygons;
-        private static double Xx;
-        private static double Yy;
+        private double Xx;
+        private double Yy;
         private List<PointF> material;
         private int dir;
         private int angle;
@@ -454,8 +454,7 @@ namespace Polygon
             float bayrakx = -1, bayraky = -1;
             double al_x = X_Eksenmax, al_y = Y_Eksenmax, sol_x = X_Eksenmin, sol_y = Y_Eksenmin;
             List<PointF> PolyRotate = new List<PointF>(Poly.Count);
-            // Sets the static Xx and Yy, which are shared by all Maliyet instances. Parallel cost
-            // evaluations would race on them.
+            // Sets this instance's Xx and Yy.
             Compute2DPolygonCentroid(Poly);
             ang = (Math.PI / 180) * ang;
             for (int i = 0; i < Poly.Count; i++)
@@ -548,10 +547,10 @@ namespace Polygon
             return PolyRotate;
         }
         /// <summary>
-        /// Signed-area centroid, written into the statics Xx and Yy. A zero-area polygon divides by
-        /// zero and gives NaN or infinity.
+        /// Signed-area centroid, written into the instance fields Xx and Yy. A zero-area polygon
+        /// divides by zero and gives NaN or infinity.
         /// </summary>
-        private static void Compute2DPolygonCentroid(List<PointF> vertices)
+        private void Compute2DPolygonCentroid(List<PointF> vertices)
         {
 
             Xx = 0;

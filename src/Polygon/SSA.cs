@@ -334,14 +334,13 @@ namespace Polygon
                     inactive[i] = inactive[i] * fcaprazlama[i];
                 }
 
-                double[,] ftekildegistir = new double[PS, D];
+                // The mask field carries over between iterations, so a kept mask stays as it was.
+                double[,] ftekildegistir = mask;
 
                 for (i = 0; i < PS; i++)
                 {
                     for (j = 0; j < D; j++)
                     {
-                        // ftekildegistir is freshly zeroed, so a kept mask contributes 0 and this
-                        // entry equals fmutasyon when the mask is replaced, else 0.
                         ftekildegistir[i, j] = fcaprazlama[i] * ftekildegistir[i, j] + (1 - fcaprazlama[i]) * fmutasyon[i, j];
                     }
                 }

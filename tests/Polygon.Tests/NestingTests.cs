@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Polygon.Tests
+{
+    public class NestingTests
+    {
+        private static readonly List<PointF> material = Ring(0, 0, 100, 0, 100, 60, 0, 60);
+
+        private static List<PointF> Ring(params float[] xy)
+        {
+            List<PointF> ring = new List<PointF>();
+            for (int i = 0; i < xy.Length; i += 2) ring.Add(new PointF(xy[i], xy[i + 1]));
+            ring.Add(ring[0]);
+            return ring;
+        }
+
+        private static RectangleF Bounds(List<PointF> polygon)
+        {
+            float left = polygon.Min(p => p.X), bottom = polygon.Min(p => p.Y);
+            return new RectangleF(left, bottom, polygon.Max(p => p.X) - left, polygon.Max(p => p.Y) - bottom);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static double Cost(List<PointF> part, List<List<PointF>> polygons, double[] deg)
+        {
+            return new Maliyet(deg, false, part, polygons, material, 0, 90, 0, 100, 0, 60).cost();
+        }
+
+        [Fact]
+        public void Cost_ParallelEvaluationsOfRotatedCandidatesAgreeWithSerialOnes()
+        {
+            List<List<PointF>> polygons = new List<List<PointF>> { material, Ring(0, 0, 20, 0, 20, 20, 0, 20) };
+            List<PointF> wide = Ring(10, 10, 40, 10, 40, 20, 10, 20), tall = Ring(60, 30, 65, 30, 65, 55, 60, 55);
+            double[] deg = { 3, 4, 1 };
+            double wideCost = Cost(wide, polygons, deg), tallCost = Cost(tall, polygons, deg);
+
+            double[] costs = new double[2000];
+            Parallel.For(0, costs.Length, i => costs[i] = Cost(i % 2 == 0 ? wide : tall, polygons, deg));
+
+            for (int i = 0; i < costs.Length; i++) Assert.Equal(i % 2 == 0 ? wideCost : tallCost, costs[i]);
+        }
+
+        [Fact]
+        public void Fcm_MembershipsOfEachPointSumToOne()
+        {
+            Random rnd = new Random(1);
+            List<double[]> data = new List<double[]>();
+            for (int i = 0; i < 90; i++) data.Add(new[] { rnd.NextDouble() * 100, rnd.NextDouble() * 60, rnd.NextDouble() * 4, rnd.NextDouble() * 300 });
+            GOBCPA gobcpa = new GOBCPA(3, 30, 1, 0, new List<double[]>(), false, 1);
+
+            // As SOLVER calls it: ten clusters, two iterations. Repeated, as a start's memberships
+            // are random.
+            for (int run = 0; run < 50; run++)
+            {
+                typeof(GOBCPA).GetMethod("fcm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(gobcpa, new object[] { data, (byte)10, new[] { 2.0, 2.0, 0.00001 } });
+
+                double[,] U = Field<double[,]>(gobcpa, "U_v");
+                for (int k = 0; k < data.Count; k++)
+                {
+                    double sum = 0;
+                    for (int c = 0; c < U.GetLength(0); c++) sum += U[c, k];
+                    Assert.Equal(1.0, sum, 9);
+                }
+            }
+        }
+
+        [Fact]
+        public void Gobcpa_ReturnsTheLowestCostRowOfItsLastRound()
+        {
+            List<PointF> part = Ring(0, 0, 30, 0, 30, 20, 0, 20);
+            List<List<PointF>> polygons = new List<List<PointF>> { material, Ring(0, 0, 20, 0, 20, 30, 0, 30) };
+            List<double[]> rang = new List<double[]> { new double[] { 0, 100 }, new double[] { 0, 60 }, new double[] { 0, 4 } };
+            GOBCPA gobcpa = new GOBCPA(3, 30, 5, 0, rang, false, 1, part, polygons, material, 0, 90, 0, 100, 0, 60);
+
+            double[] best = gobcpa.SOLVER();
+
+            Assert.Equal(Field<double[]>(gobcpa, "evali").Min(), best[3]);
+            Assert.Equal(Cost(part, polygons, best), best[3]);
+        }
+
+        [Theory]
+        [InlineData("PSO")]
+        [InlineData("GWO")]
+        [InlineData("SSA")]
+        [InlineData("GOBCPA")]
+        public void Yerlestir_PlacesEachPartInsideTheSheetAndApart(string algoritma)
+        {
+            AnaForm form = new AnaForm();
+            form.genislikKutusu.Value = 100;
+            form.yukseklikKutusu.Value = 60;
+            form.parcalarKutusu.Lines = new[] { "0,0 30,0 30,20 0,20", "0,0 20,0 20,20 0,20" };
+            form.algoritmaKutusu.Text = algoritma;
+            form.populasyonKutusu.Value = 30;
+            form.iterasyonKutusu.Value = 30;
+            form.yonKutusu.Value = 0;
+            form.aciKutusu.Value = 90;
+
+            form.Yerlestir();
+
+            Assert.Equal(3, form.Polygons.Count);
+            RectangleF first = Bounds(form.Polygons[1]), second = Bounds(form.Polygons[2]);
+            foreach (RectangleF part in new[] { first, second })
+            {
+                Assert.True(part.Left > -0.5 && part.Top > -0.5 && part.Right < 100.5 && part.Bottom < 60.5, algoritma + ": " + part);
+            }
+            RectangleF overlap = RectangleF.Intersect(first, second);
+            Assert.True(overlap.Width * overlap.Height < 1, algoritma + ": " + first + " " + second);
+            Assert.True(form.verim > 0);
+        }
+    }
+}
