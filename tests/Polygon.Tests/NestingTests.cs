@@ -101,7 +101,7 @@ namespace Polygon.Tests
             form.parcalarKutusu.Lines = new[] { "0,0 30,0 30,20 0,20", "0,0 20,0 20,20 0,20" };
             form.algoritmaKutusu.Text = algoritma;
             form.populasyonKutusu.Value = 30;
-            form.iterasyonKutusu.Value = 30;
+            form.iterasyonKutusu.Value = 60;
             form.yonKutusu.Value = 0;
             form.aciKutusu.Value = 90;
 
