@@ -41,8 +41,10 @@ namespace Polygon
 
         private static Assembly ResolveAssembly(object sender, ResolveEventArgs args)
         {
+            // PolygonEditMode's wrappers are not used here: that class derives from the host's
+            // EditMode, so touching it could ask this resolver for the host again.
             string resource = new AssemblyName(args.Name).Name + ".dll";
-            using (Stream stream = UiHelpers.OpenResourceStream(PolygonEditMode.GetCurrentAssembly(12, 14), resource, 21, 23))
+            using (Stream stream = UiHelpers.OpenResourceStream(typeof(EmbeddedResourceLoader).Assembly, resource, 21, 23))
             {
                 if (stream == null)
                 {
@@ -50,7 +52,7 @@ namespace Polygon
                 }
                 using (BinaryReader reader = new BinaryReader(stream))
                 {
-                    return LocalizedStrings.LoadAssembly(PolygonEditMode.ReadByteArray(reader, (int)stream.Length, 30, 34), null, null, 41, 47);
+                    return LocalizedStrings.LoadAssembly(reader.ReadBytes((int)stream.Length), null, null, 41, 47);
                 }
             }
         }

@@ -29,7 +29,6 @@ namespace CamBam.Geom
         public Point3F this[int index]
         {
             get { return points[index]; }
-            set { points[index] = value; }
         }
 
         public void Add(Point3F point)
