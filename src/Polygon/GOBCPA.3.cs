@@ -57,19 +57,12 @@ namespace Polygon
             //
             double[,] dist = distfcm(center, datat);
             tmp1 = dist.GetLength(0); column = dist.GetLength(1);
-            System.Threading.Tasks.Parallel.For(0, tmp1, new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = 4 }, i6 =>
-                    {
-                        // Here dist becomes squared distance times weight, the term of the
-                        // objective. The membership update below reads this weighted value, not
-                        // the plain distance.
-                        for (int j6 = 0; j6 < column; j6++) { dist[i6, j6] = Math.Pow(dist[i6, j6], 2) * mf[i6, j6]; }
-                    }
-            );
             //
             double? obj_fcn = 0;
-            // The sum is done serially because several threads adding into one shared variable
-            // would lose updates.
-            for (int d1 = 0; d1 < tmp1; d1++) { for (int d2 = 0; d2 < column; d2++) { obj_fcn = obj_fcn + dist[d1, d2]; } }
+            // The objective sums squared distance times weight; dist itself stays the plain
+            // distance, which the membership update below reads. The sum is done serially because
+            // several threads adding into one shared variable would lose updates.
+            for (int d1 = 0; d1 < tmp1; d1++) { for (int d2 = 0; d2 < column; d2++) { obj_fcn = obj_fcn + Math.Pow(dist[d1, d2], 2) * mf[d1, d2]; } }
             obj_fcn_v = (double)obj_fcn;
             tmp = new double[tmp1, column]; 
             System.Threading.Tasks.Parallel.For(0, tmp1, new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = 4 }, i7 =>
