@@ -31,11 +31,11 @@ namespace CamBam.UI
             ActiveView = view;
 
             ToolStripContainer container = new ToolStripContainer { Dock = DockStyle.Fill };
-            container.TopToolStripPanel.Controls.Add(new EntityToolStrip());
+            container.TopToolStripPanel.Controls.Add(new EntityToolStrip { Stretch = true });
             container.ContentPanel.Controls.Add(view);
             MenuStrip menuStrip = new MenuStrip();
             menuStrip.Items.AddRange(new ToolStripItem[] { Menus.mnuFile, Menus.mnuEdit, Menus.mnuView, Menus.mnuDraw, Menus.mnuMachining, Menus.mnuTools, Menus.mnuScript, Menus.mnuPlugins, Menus.mnuHelp });
-            StatusStrip statusStrip = new StatusStrip();
+            StatusStrip statusStrip = new StatusStrip { MinimumSize = new Size(0, 22) };
             statusStrip.Items.Add(status);
 
             Form window = new Form { Text = "CamBam (stand-in)", ClientSize = new Size(800, 600) };
