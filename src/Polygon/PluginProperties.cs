@@ -110,12 +110,12 @@ namespace Polygon
                 // These fallbacks differ from the per-key defaults passed to Get (6 sides and 5
                 // degrees here, 5 sides and 10 degrees there). Which pair the user sees depends on
                 // whether opening the config failed or only a key was missing or unparsable.
-                // SetProperties is not called on this path, so the public properties keep their
-                // previous values.
+                // SetProperties then copies the fallbacks, so the public properties match the form.
                 sidesNumericUpDown.Value = 6;
                 snapAngleNumericUpDown.Value = 5;
                 snapToAngleCheckbox.Checked = false;
                 snapToGridCheckbox.Checked = true;
+                this.SetProperties();
             }
         }
 
@@ -137,12 +137,12 @@ namespace Polygon
                 Set(config, "SnapToAngle", this.SnapToAngle.ToString(CultureInfo.InvariantCulture));
                 Set(config, "SnapToGrid", this.SnapToGrid.ToString(CultureInfo.InvariantCulture));
 
-                // Any failure while saving is swallowed. The dialog closes as OK even if nothing
-                // was written, and the next LoadConfig sees the old file.
+                // A failure while saving is shown, so the user knows the settings were not kept.
                 config.Save();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, LocalizedStrings.GetCaption());
             }
         }
 

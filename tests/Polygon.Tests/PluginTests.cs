@@ -86,17 +86,22 @@ namespace Polygon.Tests
             // '<' lowers the sides to 3 and no further.
             for (int i = 0; i < 400; i++) mode.OnKeyPress(view, new KeyPressEventArgs('<'));
 
-            mode.OnMouseUp(view, Mouse(MouseButtons.Left, 100, 200));
-            mode.OnMouseMove(view, Mouse(MouseButtons.None, 130, 240));
-            mode.OnMouseUp(view, Mouse(MouseButtons.Left, 130, 240));
-
-            Polyline polyline = Assert.IsType<Polyline>(ui.CADFileTree.CADFile.Entities.Last());
-            Assert.True(polyline.Closed);
-            Assert.Equal(3, polyline.Points.Count);
-            Point3F centre = view.ScreenToDrawing(new System.Drawing.PointF(100, 200));
-            foreach (Point3F point in polyline.Points)
+            // The second time the corner is clicked with no move after the centre, as a
+            // double-click does.
+            foreach (bool move in new[] { true, false })
             {
-                Assert.Equal(50d, Math.Sqrt(Math.Pow(point.X - centre.X, 2) + Math.Pow(point.Y - centre.Y, 2)), 6);
+                mode.OnMouseUp(view, Mouse(MouseButtons.Left, 100, 200));
+                if (move) mode.OnMouseMove(view, Mouse(MouseButtons.None, 130, 240));
+                mode.OnMouseUp(view, Mouse(MouseButtons.Left, 130, 240));
+
+                Polyline polyline = Assert.IsType<Polyline>(ui.CADFileTree.CADFile.Entities.Last());
+                Assert.True(polyline.Closed);
+                Assert.Equal(3, polyline.Points.Count);
+                Point3F centre = view.ScreenToDrawing(new System.Drawing.PointF(100, 200));
+                foreach (Point3F point in polyline.Points)
+                {
+                    Assert.Equal(50d, Math.Sqrt(Math.Pow(point.X - centre.X, 2) + Math.Pow(point.Y - centre.Y, 2)), 6);
+                }
             }
             Assert.Equal(3, new PluginProperties().Sides);
 

@@ -133,7 +133,10 @@ internal sealed class PolygonEditMode : EditMode
                 {
                 Point3F point = SnapPoint(this.gridStep, this._ActiveView.ScreenToDrawing(PluginProperties.ToPointF(LocalizedStrings.GetMouseLocation(e, 137, 171), 5, 11)));
                 // The first stored point is the centre and the second is the corner that sets the
-                // radius and rotation.
+                // radius and rotation. The preview is built from the clicked point first, so a
+                // corner clicked with no mouse movement after the centre still has its vertices.
+                this.currentPoint = point;
+                BuildPolygon();
                 this.points.Add(point);
                 UpdatePrompt();
                 // The second click commits the shape. The state is then reset so the next click
@@ -142,8 +145,7 @@ internal sealed class PolygonEditMode : EditMode
                     {
                     Polyline polyline = new Polyline();
                     // Only the first Sides vertices are copied, which leaves out the repeated
-                    // closing point. The polyline is then marked closed instead. This relies on
-                    // polygonPoints having been built by BuildPolygon while one point was stored.
+                    // closing point. The polyline is then marked closed instead.
                     for (int polPtIndex = 0; polPtIndex < this.properties.Sides; polPtIndex++)
                         {
                         UiHelpers.AddPolylinePoint(polyline, UiHelpers.GetPointAt(polygonPoints, polPtIndex, 410, 511), 110, 68);
