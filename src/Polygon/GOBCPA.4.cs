@@ -14,9 +14,9 @@ namespace Polygon
             int row = center.GetLength(0); int column = center.GetLength(1);
             int row1 = datat.GetLength(0); int column1 = datat.GetLength(1);
             double[,] outt = new double[row, row1];
-            // When the centers have one column or fewer, the distances are not computed and an
-            // all-zero matrix is returned.
-            if (column > 1)
+            // Centers with no column give an all-zero matrix; one column gives the plain
+            // difference, as the square root of its square.
+            if (column > 0)
             {
                 //          
                 System.Threading.Tasks.Parallel.For(0, row, new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = 16 }, k =>

@@ -253,9 +253,10 @@ namespace Polygon
                 popu_yedek.AddRange(XX);
                 popu_yedek.AddRange(yakin);
                 //
+                // Only the first PS survivors and samples are kept, the best rows coming first; a
+                // small PS such as 10 gives more than PS of them.
+                if (popu_yedek.Count > PS) popu_yedek.RemoveRange(PS, popu_yedek.Count - PS);
                 popu = new double[PS, D];
-                // The survivors and new samples must number no more than PS, otherwise this write
-                // goes out of bounds.
                 for (int i1 = 0; i1 < popu_yedek.Count; i1++) { for (int j = 0; j < D; j++) { popu[i1, j] =Math.Round( popu_yedek[i1][j],resolution); } }
                 //
                 mi = new double[PS - popu_yedek.Count, D]; ma = new double[PS - popu_yedek.Count, D];
@@ -268,8 +269,8 @@ namespace Polygon
                             for (int i2=0; i2<D; i2++)
                             {
                                 // Values are clamped into range dimension by dimension.
-                                if (popu[j, i2] > ma[0, i2]) popu[j, i2] = ma[0, i2];
-                                if (popu[j, i2] < mi[0, i2]) popu[j, i2] = mi[0, i2];
+                                if (popu[j, i2] > ma_temp[i2]) popu[j, i2] = ma_temp[i2];
+                                if (popu[j, i2] < mi_temp[i2]) popu[j, i2] = mi_temp[i2];
                             }
                         }
                 );

@@ -35,11 +35,10 @@ namespace Polygon
             Alpha_pos = new double[D];
             Beta_pos = new double[D];
             Delta_pos = new double[D];
-            // With minmax set, the leaders start at double.MinValue, and since only fitness below
-            // a score replaces it, no candidate can ever replace them. Only the MaxValue start
-            // lets the minimising updates in SOLVER work.
+            // Maliyet.cost already negates the fitness when minmax is set, so SOLVER minimises in
+            // both modes and the leaders start at double.MaxValue in both.
             if (minmax)
-                Delta_score = Beta_score = Alpha_score = double.MinValue;
+                Delta_score = Beta_score = Alpha_score = double.MaxValue;
             else
                 Delta_score = Beta_score = Alpha_score = double.MaxValue;
 
@@ -69,7 +68,7 @@ namespace Polygon
             Beta_pos = new double[D];
             Delta_pos = new double[D];
             if (minmax)
-                Delta_score = Beta_score = Alpha_score = double.MinValue;
+                Delta_score = Beta_score = Alpha_score = double.MaxValue;
             else
                 Delta_score = Beta_score = Alpha_score = double.MaxValue;
 

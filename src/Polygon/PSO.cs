@@ -86,9 +86,9 @@ namespace Polygon
                     randomVelocity[j] = (hi - lo) * rnd.NextDouble() + lo;
                 }
                 // A particle starts as its own best, so bestError equals error and bestPosition
-                // equals position.
-                swarm[i] = new Particle(randomPosition, err, randomVelocity, randomPosition, err);
-                if (swarm[i].error < minError)
+                // equals position. A cost of exactly -1 is skipped here too, as in the main loop.
+                swarm[i] = new Particle(randomPosition, err, randomVelocity, randomPosition, err != -1 ? err : Double.MaxValue);
+                if (swarm[i].error < minError && err != -1)
                 {
                     minError = swarm[i].error;
                     swarm[i].position.CopyTo(globalBestPosition, 0);
@@ -124,13 +124,11 @@ namespace Polygon
                     for (int j = 0; j < currP.position.Length; ++j)
                     {
                         newPosition[j] = Math.Round(currP.position[j] + newVelocity[j], resolution);
-                        // An out-of-range coordinate is clamped to the bound cast to int, so a
-                        // fractional bound such as 12.7 clamps to 12, which can fall just outside
-                        // the range.
+                        // An out-of-range coordinate is clamped to the bound itself.
                         if (newPosition[j] < rang[j][0])
-                        { newPosition[j] = (int)rang[j][0]; }
+                        { newPosition[j] = rang[j][0]; }
                         else if (newPosition[j] > rang[j][1])
-                        { newPosition[j] = (int)rang[j][1]; }
+                        { newPosition[j] = rang[j][1]; }
                     }
                     newPosition.CopyTo(currP.position, 0);
                     err2 = Calc_func_values(newPosition);

@@ -254,7 +254,8 @@ namespace Polygon
                 {
                     for (j = 0; j < PS; j++)
                     {
-                        intensity[i, j] = effect[i] * distancebaseweigth[i, j];
+                        // Spider i feels spider j's vibration, weakened by their distance.
+                        intensity[i, j] = effect[j] * distancebaseweigth[i, j];
                     }
                 }
 

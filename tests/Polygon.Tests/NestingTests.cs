@@ -78,12 +78,15 @@ namespace Polygon.Tests
             // are random.
             for (int run = 0; run < 50; run++) AssertEachPointSumsToOne(Fcm(gobcpa, data, 10, 2));
 
-            // Two groups far apart: every point's highest membership is its own group's cluster.
-            List<double[]> groups = new List<double[]>();
+            // Two groups far apart, with two features and with one: every point's highest
+            // membership is its own group's cluster.
+            List<double[]> groups = new List<double[]>(), flat = new List<double[]>();
             for (int i = 0; i < 20; i++) groups.Add(new[] { (i < 10 ? 0 : 100) + rnd.NextDouble(), (i < 10 ? 0 : 100) + rnd.NextDouble() });
+            foreach (double[] point in groups) flat.Add(new[] { point[0] });
+            foreach (List<double[]> set in new[] { groups, flat })
             foreach (double iterations in new[] { 2.0, 10.0 })
             {
-                double[,] U = Fcm(gobcpa, groups, 2, iterations);
+                double[,] U = Fcm(gobcpa, set, 2, iterations);
                 AssertEachPointSumsToOne(U);
                 int[] cluster = Enumerable.Range(0, 20).Select(k => U[0, k] > U[1, k] ? 0 : 1).ToArray();
                 Assert.All(cluster.Take(10), c => Assert.Equal(cluster[0], c));
@@ -92,17 +95,41 @@ namespace Polygon.Tests
         }
 
         [Fact]
-        public void Gobcpa_ReturnsTheLowestCostRowOfItsLastRound()
+        public void Gobcpa_AndGwoWithMinmax_ReturnTheirBestRowAndItsCost()
         {
             List<PointF> part = Ring(0, 0, 30, 0, 30, 20, 0, 20);
             List<List<PointF>> polygons = new List<List<PointF>> { material, Ring(0, 0, 20, 0, 20, 30, 0, 30) };
             List<double[]> rang = new List<double[]> { new double[] { 0, 100 }, new double[] { 0, 60 }, new double[] { 0, 4 } };
-            GOBCPA gobcpa = new GOBCPA(3, 30, 5, 0, rang, false, 1, part, polygons, material, 0, 90, 0, 100, 0, 60);
+            // Small populations too, where the survivors and samples alone would fill or overfill it.
+            foreach (int PS in new[] { 30, 10, 20 })
+            {
+                GOBCPA gobcpa = new GOBCPA(3, PS, 5, 0, rang, false, 1, part, polygons, material, 0, 90, 0, 100, 0, 60);
 
-            double[] best = gobcpa.SOLVER();
+                double[] best = gobcpa.SOLVER();
 
-            Assert.Equal(Field<double[]>(gobcpa, "evali").Min(), best[3]);
-            Assert.Equal(Cost(part, polygons, best), best[3]);
+                Assert.Equal(Field<double[]>(gobcpa, "evali").Min(), best[3]);
+                Assert.Equal(Cost(part, polygons, best), best[3]);
+            }
+
+            // GWO with minmax, where Maliyet.cost negates the fitness, still returns its best row
+            // and that row's cost.
+            double[] gwo = new GWO(3, 10, 5, rang, true, 1, part, polygons, material, 0, 90, 0, 100, 0, 60).SOLVER();
+            Assert.Equal(new Maliyet(gwo, true, part, polygons, material, 0, 90, 0, 100, 0, 60).cost(), gwo[3]);
+        }
+
+        [Fact]
+        public void Ssa_SpidersTakeTheStrongestVibrationOfOthersAsTarget()
+        {
+            List<PointF> part = Ring(0, 0, 30, 0, 30, 20, 0, 20);
+            List<double[]> rang = new List<double[]> { new double[] { 0, 100 }, new double[] { 0, 60 }, new double[] { 0, 4 } };
+            SSA ssa = new SSA(3, 30, 1, 0.7, 0.1, 1, rang, false, 1, part, new List<List<PointF>> { material }, material, 0, 90, 0, 100, 0, 60);
+
+            ssa.SOLVER();
+
+            // After one round, spiders near a much cheaper one follow it, so targets repeat.
+            double[,] target = Field<double[,]>(ssa, "target_position");
+            int distinct = Enumerable.Range(0, 30).Select(i => target[i, 0] + ";" + target[i, 1] + ";" + target[i, 2]).Distinct().Count();
+            Assert.True(distinct < 30);
         }
 
         [Theory]
