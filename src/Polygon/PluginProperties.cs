@@ -167,7 +167,6 @@ namespace Polygon
         /// <param name="value">Returned value of the entry</param>
         private object Get(Configuration config, string entry, Type type, object value)
         {
-            var key = entry;
             object result = value;
 
             try
@@ -175,7 +174,7 @@ namespace Polygon
                 // A missing key gives a null entry, so reading Value throws and the catch returns
                 // the caller's default. An entry that fails to parse keeps the default through
                 // result. Either way the caller never sees null for int, decimal or bool.
-                var section = config.AppSettings.Settings[key];
+                var section = config.AppSettings.Settings[entry];
                 var entryValue = section.Value;
 
                 if (type == typeof(Int32))
@@ -253,13 +252,11 @@ namespace Polygon
         /// <param name="value">Value in appropriate format</param>
         private void Set(Configuration config, string entry, object value)
         {
-            var key = entry;
-
             //Remove if existing value.
-            if (config.AppSettings.Settings[key] != null)
-                config.AppSettings.Settings.Remove(key);
+            if (config.AppSettings.Settings[entry] != null)
+                config.AppSettings.Settings.Remove(entry);
 
-            config.AppSettings.Settings.Add(key, value.ToString());
+            config.AppSettings.Settings.Add(entry, value.ToString());
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace Polygon
 {
     public class Polygon
     {
-        private static readonly PluginProperties pps;
+        private static readonly PluginProperties properties;
         private static readonly ToolStripMenuItem drawMenuItem;
         private static readonly ToolStripMenuItem settingsMenuItem;
         private static CamBamUI ui;
@@ -22,21 +22,19 @@ namespace Polygon
         /// </summary>
         static Polygon()
         {
-            pps = new PluginProperties();
+            properties = new PluginProperties();
 
-            ToolStripMenuItem drawItem = new ToolStripMenuItem();
-            drawItem.Text = LocalizedStrings.PolygonMenuText();
-            drawItem.ShortcutKeys = Keys.P | Keys.Alt;
-            drawItem.ShowShortcutKeys = true;
-            drawItem.Image = LocalizedStrings.PolygonImage();
-            drawMenuItem = drawItem;
+            drawMenuItem = new ToolStripMenuItem();
+            drawMenuItem.Text = LocalizedStrings.PolygonMenuText();
+            drawMenuItem.ShortcutKeys = Keys.P | Keys.Alt;
+            drawMenuItem.ShowShortcutKeys = true;
+            drawMenuItem.Image = LocalizedStrings.PolygonImage();
 
-            ToolStripMenuItem settingsItem = new ToolStripMenuItem();
-            settingsItem.Text = LocalizedStrings.SettingsMenuText();
-            settingsItem.ShortcutKeys = Keys.P | Keys.Control | Keys.Alt;
-            settingsItem.ShowShortcutKeys = true;
-            settingsItem.Image = LocalizedStrings.SettingsImage();
-            settingsMenuItem = settingsItem;
+            settingsMenuItem = new ToolStripMenuItem();
+            settingsMenuItem.Text = LocalizedStrings.SettingsMenuText();
+            settingsMenuItem.ShortcutKeys = Keys.P | Keys.Control | Keys.Alt;
+            settingsMenuItem.ShowShortcutKeys = true;
+            settingsMenuItem.Image = LocalizedStrings.SettingsImage();
         }
 
         /// <summary>
@@ -50,17 +48,17 @@ namespace Polygon
             // A new PolygonEditMode is built on every click, so each drawing session starts fresh
             // but shares the same PluginProperties instance.
             drawMenuItem.Click += delegate(object sender, EventArgs e) {
-                ui.ActiveView.SetEditMode(new PolygonEditMode(ui, pps));
+                ui.ActiveView.SetEditMode(new PolygonEditMode(ui, properties));
             };
             // The draw and settings items both go to the end of the menu chosen by MenuPosition,
             // so the settings item always sits directly below the draw item. The position is read
             // at startup, so a change takes effect on the next load.
-            item = GetMenu(pps.MenuPosition);
+            item = GetMenu(properties.MenuPosition);
             item.DropDownItems.Insert(item.DropDownItems.Count, drawMenuItem);
             settingsMenuItem.Click += delegate(object sender, EventArgs e) {
-                pps.ShowDialog();
+                properties.ShowDialog();
             };
-            item = GetMenu(pps.MenuPosition);
+            item = GetMenu(properties.MenuPosition);
             item.DropDownItems.Insert(item.DropDownItems.Count, settingsMenuItem);
             // Toolbar buttons are added only when the main window loads, because the toolbar
             // strips are not yet guaranteed to be present when InitPlugin runs.
@@ -72,21 +70,21 @@ namespace Polygon
                     ToolStripContainer container = current as ToolStripContainer;
                     if (container != null)
                     {
-                        foreach (Control control2 in container.TopToolStripPanel.Controls)
+                        foreach (Control panelControl in container.TopToolStripPanel.Controls)
                         {
-                            if (control2 is EntityToolStrip)
+                            if (panelControl is EntityToolStrip)
                             {
-                                EntityToolStrip strip = control2 as EntityToolStrip;
+                                EntityToolStrip strip = panelControl as EntityToolStrip;
                                 toolItem = strip.Items.Add(LocalizedStrings.SettingsImage());
                                 toolItem.Click += delegate(object sender, EventArgs e)
                                 {
-                                    pps.ShowDialog();
+                                    properties.ShowDialog();
                                 };
                                 toolItem.Text = LocalizedStrings.SettingsButtonText();
                                 toolItem = strip.Items.Add(LocalizedStrings.PolygonImage());
                                 toolItem.Click += delegate(object sender, EventArgs e)
                                 {
-                                    ui.ActiveView.SetEditMode(new PolygonEditMode(ui, pps));
+                                    ui.ActiveView.SetEditMode(new PolygonEditMode(ui, properties));
                                 };
                                 toolItem.ToolTipText = LocalizedStrings.PolygonToolTip();
                                 break;

@@ -13,8 +13,8 @@ namespace App.Localization {
 
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     internal sealed class LocalizedStrings {
-        private static global::System.Resources.ResourceManager z;
-        private static CultureInfo aa;
+        private static global::System.Resources.ResourceManager resourceMan;
+        private static CultureInfo resourceCulture;
 
         internal LocalizedStrings() { }
 
@@ -25,21 +25,21 @@ namespace App.Localization {
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
-                if (object.ReferenceEquals(z, null)) {
+                if (object.ReferenceEquals(resourceMan, null)) {
                     global::System.Resources.ResourceManager resourceManager = new global::System.Resources.ResourceManager(
                         "App.Localization.LocalizedStrings",
                         typeof(LocalizedStrings).Assembly
                     );
-                    z = resourceManager;
+                    resourceMan = resourceManager;
                 }
-                return z;
+                return resourceMan;
             }
         }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         internal static CultureInfo Culture {
-            get { return aa; }
-            set { aa = value; }
+            get { return resourceCulture; }
+            set { resourceCulture = value; }
         }
 
         internal static string PolygonMenuText() { return ResourceManager.GetString("PolygonMenuText", Culture); }
@@ -50,19 +50,19 @@ namespace App.Localization {
         internal static Image PolygonImage() { return (Image)PolygonEditMode.GetResourceObject(ResourceManager, "PolygonImage", Culture, 52, 61); }
         internal static Image SettingsImage() { return (Image)PolygonEditMode.GetResourceObject(ResourceManager, "SettingsImage", Culture, 73, 88); }
 
-        internal static Control.ControlCollection GetControls(Control control, int tokenA, int tokenB) { return control.Controls; }
-        internal static Point GetMouseLocation(MouseEventArgs e, int tokenA, int tokenB) { return e.Location; }
-        internal static void SetPolylineClosed(Polyline poly, bool closed, int tokenA, int tokenB) { poly.Closed = closed; }
-        internal static CBFileTreeView GetFileTree(CamBamUI ui, int tokenA, int tokenB) { return ui.CADFileTree; }
-        internal static CADFile GetCadFile(CBFileTreeView tree, int tokenA, int tokenB) { return tree.CADFile; }
-        internal static double ToDouble(decimal value, int tokenA, int tokenB) { return (double)value; }
-        internal static Assembly LoadAssembly(byte[] rawAssembly, byte[] rawSymbolStore, Evidence securityEvidence, int tokenA, int tokenB)
+        internal static Control.ControlCollection GetControls(Control control, int key1, int key2) { return control.Controls; }
+        internal static Point GetMouseLocation(MouseEventArgs e, int key1, int key2) { return e.Location; }
+        internal static void SetPolylineClosed(Polyline poly, bool closed, int key1, int key2) { poly.Closed = closed; }
+        internal static CBFileTreeView GetFileTree(CamBamUI ui, int key1, int key2) { return ui.CADFileTree; }
+        internal static CADFile GetCadFile(CBFileTreeView tree, int key1, int key2) { return tree.CADFile; }
+        internal static double ToDouble(decimal value, int key1, int key2) { return (double)value; }
+        internal static Assembly LoadAssembly(byte[] rawAssembly, byte[] rawSymbolStore, Evidence securityEvidence, int key1, int key2)
         { return Assembly.Load(rawAssembly, rawSymbolStore, securityEvidence); }
-        internal static string GetConfigValue(KeyValueConfigurationElement kvp, int tokenA, int tokenB) { return kvp.Value; }
-        internal static string FormatString(string format, object[] values, int tokenA, int tokenB) { return string.Format(format, values); }
-        internal static bool TryParseInt(string s, ref int val, int tokenA, int tokenB) { return int.TryParse(s, out val); }
-        internal static string Concat(string namespaceName, string resourceName, int tokenA, int tokenB) { return namespaceName + resourceName; }
-        internal static void SetControlSize(Control control, Size size, int tokenA, int tokenB) { control.Size = size; }
-        internal static int GetLength(string s, int tokenA, int tokenB) { return s.Length; }
+        internal static string GetConfigValue(KeyValueConfigurationElement kvp, int key1, int key2) { return kvp.Value; }
+        internal static string FormatString(string format, object[] values, int key1, int key2) { return string.Format(format, values); }
+        internal static bool TryParseInt(string s, ref int val, int key1, int key2) { return int.TryParse(s, out val); }
+        internal static string Concat(string namespaceName, string resourceName, int key1, int key2) { return namespaceName + resourceName; }
+        internal static void SetControlSize(Control control, Size size, int key1, int key2) { control.Size = size; }
+        internal static int GetLength(string s, int key1, int key2) { return s.Length; }
     }
 }

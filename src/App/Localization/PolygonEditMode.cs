@@ -206,8 +206,8 @@ internal sealed class PolygonEditMode : EditMode
         private void UpdatePrompt()
             {
             string text = string.Empty;
-            string str2 = properties.SnapToAngle ? EmbeddedResourceLoader.DecodeString(822959690) : EmbeddedResourceLoader.DecodeString(822959691);
-            string str3 = properties.SnapToGrid ? EmbeddedResourceLoader.DecodeString(822959690) : EmbeddedResourceLoader.DecodeString(822959691);
+            string angleSnapText = properties.SnapToAngle ? EmbeddedResourceLoader.DecodeString(822959690) : EmbeddedResourceLoader.DecodeString(822959691);
+            string gridSnapText = properties.SnapToGrid ? EmbeddedResourceLoader.DecodeString(822959690) : EmbeddedResourceLoader.DecodeString(822959691);
             // The first text part depends on how many points are stored: one for no points,
             // another for one point. In any other case it stays empty.
             switch (points.Count)
@@ -225,8 +225,8 @@ internal sealed class PolygonEditMode : EditMode
             {
                     text,
                     properties.Sides,
-                    str2,
-                    str3
+                    angleSnapText,
+                    gridSnapText
             }, 618, 637);
             SetPrompt(this, prompt, 420, 453);
             _ActiveView.RefreshView(true);
@@ -255,12 +255,12 @@ internal sealed class PolygonEditMode : EditMode
 
             // This is the angle between neighbouring vertices in radians. For 6 sides it is 2π /
             // 6, which is 60°.
-            double angleStep = 6.283185307179586 / properties.Sides;
+            double angleStep = 2 * Math.PI / properties.Sides;
             double angle = UiHelpers.ComputeAngle(dy, dx, 340, 332);
             if (properties.SnapToAngle)
                 {
-                // Radians are converted to degrees; the constant is π / 180.
-                double degrees = angle / 0.017453292519943295;
+                // Radians are converted to degrees.
+                double degrees = angle / (Math.PI / 180);
                 // The angle is moved into 0..360 so the truncation below rounds the same way on
                 // both sides of the x-axis.
                 if (degrees < 0d)
@@ -273,7 +273,7 @@ internal sealed class PolygonEditMode : EditMode
                 // which gives 45°.
                 degrees += properties.SnapAngle / 2d;
                 degrees = (int)(degrees / properties.SnapAngle) * properties.SnapAngle;
-                angle = degrees * 0.017453292519943295;
+                angle = degrees * (Math.PI / 180);
                 }
 
             polygonPoints = new Point3FArray();
