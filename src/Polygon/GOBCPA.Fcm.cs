@@ -35,9 +35,9 @@ namespace Polygon
               center[x1, y1] = center_v[x1, y1];
           }
       }
-      // tmp is the membership matrix from the last stepfcm call, which becomes the input of the
+      // U_new is the membership matrix from the last stepfcm call, which becomes the input of the
       // next iteration.
-      U = tmp;
+      U = U_new;
   }
             //
             U_v = new double[cluster_n, data_n]; for (int i = 0; i < cluster_n; i++) { for (int d = 0; d < data_n; d++) { U_v[i, d] = U[i, d]; } }

@@ -21,7 +21,7 @@ namespace Polygon
             System.Threading.Tasks.Parallel.For(0, n, new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = 4 }, i =>
             {
                 //Threadlere özgü değişken tanımlanmalıdır. 
-                Maliyet mal = new Maliyet(new double[] { popu[i, 0], popu[i, 1], popu[i, 2] }, minmax, TempPolygon, Polygons, material, dir, angle, X_Eksenmin, X_Eksenmax, Y_Eksenmin, Y_Eksenmax); evali[i] = mal.cost();
+                Maliyet maliyet = new Maliyet(new double[] { popu[i, 0], popu[i, 1], popu[i, 2] }, minmax, TempPolygon, Polygons, material, dir, angle, X_Eksenmin, X_Eksenmax, Y_Eksenmin, Y_Eksenmax); evali[i] = maliyet.cost();
             }
             );
             return evali;

@@ -14,7 +14,7 @@ namespace Polygon
         private List<PointF> TempPolygon; private List<List<PointF>> Polygons; private List<PointF> material;
         private Random rnd;
         private int D; private int PS; private int epoch; private double target; private List<double[]> rang;
-        private List<double[]> popu_yedek; private int broken_epoch; private double obj_fcn_v; private double[,] tmp;
+        private List<double[]> popu_yedek; private int broken_epoch; private double obj_fcn_v; private double[,] U_new;
         /// <summary>
         /// A result counts as reaching target only when it lies within this distance of it.
         /// </summary>
@@ -66,7 +66,7 @@ namespace Polygon
 
             //
             List<double[]> data = new List<double[]>();
-            double[] rsk_max1 = new double[D + 1];
+            double[] veriSatiri = new double[D + 1];
             //
             for (int i = 0; i < epoch; i++) // Ana döngü
             {               
@@ -74,13 +74,13 @@ namespace Polygon
                 // covers every generation so far.
                 for (int r = 0; r < PS; r++)
                 {
-                    rsk_max1 = new double[D + 1];
+                    veriSatiri = new double[D + 1];
                     for (int j = 0; j < D; j++)
                     {
-                        rsk_max1[j] = popu[r, j];
+                        veriSatiri[j] = popu[r, j];
                     }
-                    rsk_max1[D] = evali[r];
-                    data.Add(rsk_max1);
+                    veriSatiri[D] = evali[r];
+                    data.Add(veriSatiri);
                 }                
                 //
                 fcm(data, kume, new double[] { 2.0, 2.0, 0.00001 });
@@ -130,41 +130,41 @@ namespace Polygon
                 //
                 z = new double[U.GetLength(1)]; m = new byte[U.GetLength(1)];
                 max_dizi(U, out z, out m);
-                List<float> cumle1 = new List<float>();
+                List<float> satirKumeleri = new List<float>();
                 // The current population is the last PS rows appended to data.
-                for (int r = 0; r < PS; r++) { cumle1.Add((int)m[data.Count - PS + r]); }
+                for (int r = 0; r < PS; r++) { satirKumeleri.Add(m[data.Count - PS + r]); }
                 //
-                List<double[]> XX = new List<double[]>();
+                List<double[]> ornekler = new List<double[]>();
 
-                byte z12 = 0;
+                byte uyeSayisi = 0;
                 for (int r = 0; r < size_kum; r++)
                 {
-                    List<byte> pAAA = new List<byte>();
-                    z12 = 0;
-                    for (int j = 0; j < cumle1.Count; j++)
+                    List<byte> kumeUyesi = new List<byte>();
+                    uyeSayisi = 0;
+                    for (int j = 0; j < satirKumeleri.Count; j++)
                     {
-                        if (cumle1[j] == pk[r])
+                        if (satirKumeleri[j] == pk[r])
                         {
-                            pAAA.Add(1); z12++;
+                            kumeUyesi.Add(1); uyeSayisi++;
                         }
-                        else { pAAA.Add(0); }
+                        else { kumeUyesi.Add(0); }
                     }
                     // A quadratic needs three points, so clusters with two members or fewer skip
                     // the fit.
-                    if (z12 > 2)
+                    if (uyeSayisi > 2)
                     {
-                        double[] yx = new double[D];
+                        double[] parabolTepesi = new double[D];
                         for (int j = 0; j < D; j++)
                         {
-                            List<double[]> pAAA1 = new List<double[]>(); List<double> pAAA2 = new List<double>();
+                            List<double[]> A_satirlari = new List<double[]>(); List<double> B_degerleri = new List<double>();
                             // Each member gives the row (x², x, 1) and its cost for dimension j.
-                            for (int j2 = 0; j2 < pAAA.Count; j2++) if (pAAA[j2] == 1) { pAAA1.Add(new double[] { Math.Pow(popu[j2, j], 2), popu[j2, j], 1.0 }); pAAA2.Add((double)evali[j2]); }
-                            rows=pAAA1.Count;columns=pAAA1[0].Length;
+                            for (int j2 = 0; j2 < kumeUyesi.Count; j2++) if (kumeUyesi[j2] == 1) { A_satirlari.Add(new double[] { Math.Pow(popu[j2, j], 2), popu[j2, j], 1.0 }); B_degerleri.Add(evali[j2]); }
+                            rows=A_satirlari.Count;columns=A_satirlari[0].Length;
                             double[,] A = new double[rows, columns];double[,] B = new double[rows, 1];
                             for (int i1 = 0; i1 < rows; i1++)
                             {
-                                for (int j1 = 0; j1 < columns; j1++) { A[i1, j1] = pAAA1[i1][j1]; }
-                                B[i1, 0] = pAAA2[i1];
+                                for (int j1 = 0; j1 < columns; j1++) { A[i1, j1] = A_satirlari[i1][j1]; }
+                                B[i1, 0] = B_degerleri[i1];
                             }
                             MathNet.Numerics.LinearAlgebra.Matrix<double> M = MathNet.Numerics.LinearAlgebra.Double.DenseMatrix.OfArray(A);
                             MathNet.Numerics.LinearAlgebra.Matrix<double> N = MathNet.Numerics.LinearAlgebra.Double.DenseMatrix.OfArray(B);
@@ -175,19 +175,18 @@ namespace Polygon
                             // a=1, b=-4 gives 2. Other dimensions keep the cluster center.
                             if (X[0, 0] > 0.01)
                             {
-                                yx[j] = -1 * X[1, 0] / (2 * X[0, 0]);
+                                parabolTepesi[j] = -1 * X[1, 0] / (2 * X[0, 0]);
                             }
-                            else { yx[j] = double.PositiveInfinity; }
+                            else { parabolTepesi[j] = double.PositiveInfinity; }
                         }
                         for (int j = 0; j < D; j++)
                         {
-                            if (double.IsInfinity(yx[j]) != true)
+                            if (double.IsInfinity(parabolTepesi[j]) != true)
                             {
-                                center[pk[r], j] = yx[j];
+                                center[pk[r], j] = parabolTepesi[j];
                             }
                         }
                     }
-                    byte inn1 = z12;
                     // objGrup holds one spread per dimension, taken across the members' values in
                     // that dimension.
                     double[] objGrup = new double[D];
@@ -196,16 +195,16 @@ namespace Polygon
                         List<double> vNewMat = new List<double>();
                         for (int j = 0; j < PS; j++)
                         {
-                            if (pAAA[j] == 1) vNewMat.Add((double)popu[j, j2]);
+                            if (kumeUyesi[j] == 1) vNewMat.Add(popu[j, j2]);
                         }
                         objGrup[j2] = standart(vNewMat.ToArray());
                     }
-                    if (inn1 == 0)
+                    if (uyeSayisi == 0)
                     {
                         objGrup = new double[D];
                         for (int j = 0; j < D; j++) objGrup[j] = double.NaN;
                     }
-                    else if (inn1 == 1)
+                    else if (uyeSayisi == 1)
                     {
                         objGrup = new double[D];
                         for (int j = 0; j < D; j++) objGrup[j] = 1;
@@ -217,9 +216,9 @@ namespace Polygon
                         // Each refined cluster adds three samples around its center. The step
                         // shrinks as 1/(round+1), so round 0 uses the full scale and round 4 one
                         // fifth.
-                        double[] XYZ = new double[D];
-                        for (int jS = 0; jS < D; jS++) { XYZ[jS] = center[pk[r], jS] + (1 / ((double)i + 1)) * objGrup[jS] * (rnd.NextDouble() - 0.5); }
-                        XX.Add(XYZ);
+                        double[] ornek = new double[D];
+                        for (int jS = 0; jS < D; jS++) { ornek[jS] = center[pk[r], jS] + (1 / ((double)i + 1)) * objGrup[jS] * (rnd.NextDouble() - 0.5); }
+                        ornekler.Add(ornek);
                     }
                 }
                 //
@@ -242,15 +241,15 @@ namespace Polygon
                 //
                 popu_yedek = new List<double[]>();
                 // The best two of the ranking, p[0] and p[1], are carried over.
-                double[] sResult = new double[D]; for (int i1 = 0; i1 < D; i1++) { sResult[i1] =Math.Round(popu[p[0], i1],resolution); }
-                popu_yedek.Add(sResult);
-                sResult = new double[D]; for (int i1 = 0; i1 < D; i1++) { sResult[i1] = popu[p[1], i1]; }
-                popu_yedek.Add(sResult);
+                double[] yedekSatir = new double[D]; for (int i1 = 0; i1 < D; i1++) { yedekSatir[i1] =Math.Round(popu[p[0], i1],resolution); }
+                popu_yedek.Add(yedekSatir);
+                yedekSatir = new double[D]; for (int i1 = 0; i1 < D; i1++) { yedekSatir[i1] = popu[p[1], i1]; }
+                popu_yedek.Add(yedekSatir);
                 //
-                for (int i1 = 0; i1 < size_kum; i1++) { sResult = new double[D]; for (int j = 0; j < D; j++) { sResult[j] = center[pk[i1], j]; } popu_yedek.Add(sResult); }
+                for (int i1 = 0; i1 < size_kum; i1++) { yedekSatir = new double[D]; for (int j = 0; j < D; j++) { yedekSatir[j] = center[pk[i1], j]; } popu_yedek.Add(yedekSatir); }
 
                 //
-                popu_yedek.AddRange(XX);
+                popu_yedek.AddRange(ornekler);
                 popu_yedek.AddRange(yakin);
                 //
                 // Only the first PS survivors and samples are kept, the best rows coming first; a

@@ -291,7 +291,7 @@ namespace Polygon
             }
             else
             {
-                closest = new PointF(p1.X + (float)t * dx, p1.Y + (float)t * dy);
+                closest = new PointF(p1.X + t * dx, p1.Y + t * dy);
                 dx = pt.X - closest.X;
                 dy = pt.Y - closest.Y;
             }

@@ -236,7 +236,7 @@ namespace Polygon
                     effect[i] = Math.Log10((1 / (fitness[i] + Math.Pow(10, -100))) + 1);
                 }
 
-                double[,] distancebaseweigth = new double[PS, PS];
+                double[,] distancebaseweight = new double[PS, PS];
 
                 for (i = 0; i < PS; i++)
                 {
@@ -244,7 +244,7 @@ namespace Polygon
                     {
                         // Weight is 1 at distance zero and e^-1 ≈ 0.37 when the distance equals r
                         // + r_a; r_a must stay positive if r can reach zero.
-                        distancebaseweigth[i, j] = Math.Exp((-1 * zpdist[i, j]) / (r + r_a));
+                        distancebaseweight[i, j] = Math.Exp((-1 * zpdist[i, j]) / (r + r_a));
                     }
                 }
 
@@ -255,26 +255,26 @@ namespace Polygon
                     for (j = 0; j < PS; j++)
                     {
                         // Spider i feels spider j's vibration, weakened by their distance.
-                        intensity[i, j] = effect[j] * distancebaseweigth[i, j];
+                        intensity[i, j] = effect[j] * distancebaseweight[i, j];
                     }
                 }
 
                 // For each row i, finds the column j with the largest intensity[i, j]; ties keep
                 // the lowest j.
-                int[] strathist = new int[PS];
-                double[] strathisti = new double[PS];
-                double[] sdegisrefact = new double[PS];
+                int[] enGucluIndeks = new int[PS];
+                double[] enGucluTitresim = new double[PS];
+                double[] hedefiKoru = new double[PS];
 
                 for (i = 0; i < PS; i++)
                 {
-                    strathisti[i] = intensity[i, 0];
-                    strathist[i] = 0;
+                    enGucluTitresim[i] = intensity[i, 0];
+                    enGucluIndeks[i] = 0;
                     for (j = 1; j < PS; j++)
                     {
-                        if (strathisti[i] < intensity[i, j])
+                        if (enGucluTitresim[i] < intensity[i, j])
                         {
-                            strathisti[i] = intensity[i, j];
-                            strathist[i] = j;
+                            enGucluTitresim[i] = intensity[i, j];
+                            enGucluIndeks[i] = j;
                         }
                     }
                 }
@@ -283,18 +283,18 @@ namespace Polygon
                 // target, so the old target is kept.
                 for (i = 0; i < PS; i++)
                 {
-                    if (strathisti[i] <= target_intensity[i])
-                        sdegisrefact[i] = 1;
+                    if (enGucluTitresim[i] <= target_intensity[i])
+                        hedefiKoru[i] = 1;
                     else
-                        sdegisrefact[i] = 0;
+                        hedefiKoru[i] = 0;
                 }
 
                 for (i = 0; i < PS; i++)
                 {
                     // inactive counts consecutive iterations without a better target and drops to
                     // 0 as soon as one is found.
-                    inactive[i] = inactive[i] * sdegisrefact[i] + sdegisrefact[i];
-                    target_intensity[i] = target_intensity[i] * sdegisrefact[i] + strathisti[i] * (1 - sdegisrefact[i]);
+                    inactive[i] = inactive[i] * hedefiKoru[i] + hedefiKoru[i];
+                    target_intensity[i] = target_intensity[i] * hedefiKoru[i] + enGucluTitresim[i] * (1 - hedefiKoru[i]);
                 }
 
                 for (i = 0; i < PS; i++)
@@ -303,11 +303,11 @@ namespace Polygon
                     {
                         // A row that found a stronger vibration moves its target to the position
                         // of the row picked as the strongest vibration.
-                        target_position[i, j] = target_position[i, j] * sdegisrefact[i] + position[strathist[i], j] * (1 - sdegisrefact[i]);
+                        target_position[i, j] = target_position[i, j] * hedefiKoru[i] + position[enGucluIndeks[i], j] * (1 - hedefiKoru[i]);
                     }
                 }
 
-                double[,] fsisagdvr = new double[PS, D];
+                double[,] rastgeleKoordinat = new double[PS, D];
 
                 for (j = 0; j < D; j++)
                 {
@@ -315,7 +315,7 @@ namespace Polygon
                     {
                         // Each entry copies the same dimension from a randomly picked row, mixing
                         // coordinates across the population.
-                        fsisagdvr[i, j] = position[rnd.Next(0, PS), j];
+                        rastgeleKoordinat[i, j] = position[rnd.Next(0, PS), j];
                     }
                 }
                 double[,] fmutasyon = new double[PS, D];
@@ -336,13 +336,11 @@ namespace Polygon
                 }
 
                 // The mask field carries over between iterations, so a kept mask stays as it was.
-                double[,] ftekildegistir = mask;
-
                 for (i = 0; i < PS; i++)
                 {
                     for (j = 0; j < D; j++)
                     {
-                        ftekildegistir[i, j] = fcaprazlama[i] * ftekildegistir[i, j] + (1 - fcaprazlama[i]) * fmutasyon[i, j];
+                        mask[i, j] = fcaprazlama[i] * mask[i, j] + (1 - fcaprazlama[i]) * fmutasyon[i, j];
                     }
                 }
 
@@ -354,7 +352,7 @@ namespace Polygon
                     {
                         // Mask 1 takes the randomly copied coordinate, mask 0 takes the target
                         // coordinate.
-                        newpos[i, j] = ftekildegistir[i, j] * fsisagdvr[i, j] + (1 - ftekildegistir[i, j]) * target_position[i, j];
+                        newpos[i, j] = mask[i, j] * rastgeleKoordinat[i, j] + (1 - mask[i, j]) * target_position[i, j];
                     }
                 }
 
